@@ -3,8 +3,6 @@ using MMR_configuration.interfaceSetting;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using ComponentFactory.Krypton.Navigator;
-using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 
 
