@@ -138,8 +138,8 @@ namespace MMR_configuration.Limits
             }
             // The selected row is no longer listed, for example because it was deleted or filtered
             // out. Scroll back to the old first visible row, clamped to the last row: with row 12
-            // at the top before and 10 rows after, row 9 is shown.
-            if (this.kryptonDataGridView1.SelectedRows.Count == 0 && displayRowIndex > -1)
+            // at the top before and 10 rows after, row 9 is shown. An empty list has no row to show.
+            if (this.kryptonDataGridView1.SelectedRows.Count == 0 && displayRowIndex > -1 && this.kryptonDataGridView1.Rows.Count > 0)
             {
                 if (displayRowIndex >= this.kryptonDataGridView1.Rows.Count)
                     displayRowIndex = this.kryptonDataGridView1.Rows.Count - 1;
@@ -251,9 +251,7 @@ namespace MMR_configuration.Limits
                     cmd.Parameters.Add("@MAT_ReadOnly", System.Data.DbType.Boolean).Value = false;
                     cmd.Parameters.Add("@MAT_Lang", System.Data.DbType.String).Value = this.comboBoxLangFilter.SelectedItem.ToString();
                     cmd.Parameters.Add("@MAT_Name", System.Data.DbType.String).Value = name;
-                    // The float is widened to double, so 0.1f is stored as about
-                    // 0.100000001490116.
-                    cmd.Parameters.Add("@MAT_Alpha", System.Data.DbType.Double).Value = alpha;
+                    cmd.Parameters.Add("@MAT_Alpha", System.Data.DbType.Double).Value = (double)(decimal)alpha;
                     cmd.ExecuteNonQuery();
                     cmd.Parameters.Clear();
                     // On the same connection this returns the rowid of the row just inserted. Any
@@ -289,7 +287,7 @@ namespace MMR_configuration.Limits
                            + "WHERE `MATk_1_ID`=@"
                            + "MATk_1_ID";
                     cmd.Parameters.Add("@MAT_Name", System.Data.DbType.String).Value = name;
-                    cmd.Parameters.Add("@MAT_Alpha", System.Data.DbType.Double).Value = alpha;
+                    cmd.Parameters.Add("@MAT_Alpha", System.Data.DbType.Double).Value = (double)(decimal)alpha;
                     // The key arrives as text. True means the statement ran, even if no row
                     // matched.
                     cmd.Parameters.Add("@MATk_1_ID", System.Data.DbType.Int64).Value = id;
