@@ -119,18 +119,7 @@ namespace MMR_configuration.Limits
         }
         private void textBoxHiLimit_TextChanged(object sender, EventArgs e)
         {
-            // Unlike ValidateAll, this recolours only the high-limit box, and it does so by the
-            // combined result, including the name.
-            buttonOK.Enabled = ValidateAlpha(textBoxHiLimits) && ValidateAlpha(textBoxLoLimits) && textBoxName.Text.Trim().Length > 0;
-
-            if (buttonOK.Enabled)
-            {
-                textBoxHiLimits.StateCommon.Content.Color1 = KryptonManager.CurrentGlobalPalette.GetContentShortTextColor1(PaletteContentStyle.TabHighProfile, PaletteState.Normal);
-            }
-            else
-            {
-                textBoxHiLimits.StateCommon.Content.Color1 = System.Drawing.Color.Red;
-            }
+            ValidateAll();
         }
         /// <summary>
         /// Checks that the text parses and lies in the range for the current unit, and may rewrite
@@ -165,14 +154,14 @@ namespace MMR_configuration.Limits
                         break;
                 }
                 // Truncation applies when more than two characters follow the decimal separator,
-                // and it keeps only one. For example, "12,345" has its separator at index 2, so 6
-                // - 3 = 3 > 2 and the text becomes "12,3". Assigning Text raises TextChanged
-                // again, so validation reruns on the shortened text.
+                // and it keeps two. For example, "12,345" has its separator at index 2, so 6 - 3 =
+                // 3 > 2 and the text becomes "12,34". Assigning Text raises TextChanged again, so
+                // validation reruns on the shortened text.
                 if (p.Contains(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.
                     CurrencyDecimalSeparator) && ((p.Length - (p.IndexOf(
                     System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) + 1)) > 2))
                 {
-                    p = p.Substring(0, p.IndexOf(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) + 2);
+                    p = p.Substring(0, p.IndexOf(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) + 3);
                     // Assigning Text moves the caret, so its old position is put back so typing
                     // continues in place.
                     int selStart = textBox.SelectionStart;
