@@ -11,7 +11,7 @@ static class Program
     [STAThread]
     static void Main(string[] args)
     {
-        Form form = new Form { Text = "MMR configuration", Width = 1000, Height = 600 };
+        Form form = new Form { Text = "MMR configuration", Width = 1200, Height = 600 };
         form.Controls.Add(new MMR_Configuration_Control(args.Take(args.Length - 1).ToArray(), args.Last()) { Dock = DockStyle.Fill });
         Application.Run(form);
     }
