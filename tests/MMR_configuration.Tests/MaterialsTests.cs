@@ -73,7 +73,7 @@ public class MaterialsTests
     }
 
     [Fact]
-    public void NameFilterMatchingNothing_EmptiesTheShownList()
+    public void NameFilterMatchingNothing_EmptiesTheShownList_AndTurnsEditAndDeleteOff()
     {
         using (Meter meter = new Meter())
         {
@@ -81,13 +81,15 @@ public class MaterialsTests
             meter.Open("PL", meter.DataList);
             meter.Select("dataList_Materials");
             DataGridView grid = meter.Find<DataGridView>("kryptonDataGridView1");
-            grid.ClearSelection();
+            grid.Pick("MAT_Name", "Miedź");
             // Scrolled to the first row; Mono reports no first displayed cell until one is set.
             grid.FirstDisplayedCell = grid.Rows[0].Cells["MAT_Name"];
 
             meter.Find<TextBox>("textBoxFiltr").Text = "xyz";
             meter.WaitFor(() => grid.Rows.Count == 0);
             Assert.Empty(grid.Rows);
+            Assert.False(meter.Find<Button>("buttonEdit").Enabled);
+            Assert.False(meter.Find<Button>("buttonDelete").Enabled);
         }
     }
 }

@@ -40,6 +40,12 @@ public class ObjectListTests
             grid.Pick(value, "Motor");
             Assert.True(edit.Enabled);
             Assert.True(delete.Enabled);
+            meter.Find<TextBox>("textBoxFiltr").Text = "xyz";
+            meter.WaitFor(() => grid.Rows.Count == 0);
+            Assert.False(edit.Enabled);
+            Assert.False(delete.Enabled);
+            meter.Find<TextBox>("textBoxFiltr").Text = "";
+            meter.WaitFor(() => grid.Rows.Count == 2);
 
             meter.WhenShown<TDialog>(dialog =>
             {

@@ -39,6 +39,12 @@ public class RLimitsTests
             Assert.Equal(new[] { "Coil" }, grid.SelectedColumn("LIR_Name"));
             Assert.Equal(new[] { "1.5 kΩ" }, grid.SelectedColumn("LIR_Hi"));
             Assert.Equal(new[] { "200 Ω" }, grid.SelectedColumn("LIR_Lo"));
+            meter.Find<TextBox>("textBoxFiltr").Text = "xyz";
+            meter.WaitFor(() => grid.Rows.Count == 0);
+            Assert.False(meter.Find<Button>("buttonEdit").Enabled);
+            Assert.False(meter.Find<Button>("buttonDelete").Enabled);
+            meter.Find<TextBox>("textBoxFiltr").Text = "";
+            meter.WaitFor(() => grid.Rows.Count == 3);
 
             Button edit = meter.Find<Button>("buttonEdit");
             Button delete = meter.Find<Button>("buttonDelete");

@@ -43,6 +43,12 @@ public class TempLimitsTests
             Assert.Equal(new[] { "Core", "Tank" }, grid.Column("LIT_Name"));
             Assert.Equal(new[] { "Tank" }, grid.SelectedColumn("LIT_Name"));
             Assert.Equal(new[] { "" }, grid.SelectedColumn("LIT_Lo"));
+            meter.Find<TextBox>("textBoxFiltr").Text = "xyz";
+            meter.WaitFor(() => grid.Rows.Count == 0);
+            Assert.False(meter.Find<Button>("buttonEdit").Enabled);
+            Assert.False(meter.Find<Button>("buttonDelete").Enabled);
+            meter.Find<TextBox>("textBoxFiltr").Text = "";
+            meter.WaitFor(() => grid.Rows.Count == 2);
 
             unit.SelectedItem = "°C";
             Button edit = meter.Find<Button>("buttonEdit");

@@ -361,6 +361,12 @@ namespace MMR_configuration.Limits
                 }
                 this.buttonDelete.Enabled = dataBaseIsOpen && !readOnly;
             }
+            else
+            {
+                // No row is selected, for example after a delete or a filter: nothing to edit or delete.
+                this.buttonEdit.Enabled = false;
+                this.buttonDelete.Enabled = false;
+            }
             
         }
 

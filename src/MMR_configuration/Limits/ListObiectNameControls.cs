@@ -323,8 +323,7 @@ namespace MMR_configuration.Limits
             if (kryptonDataGridView1.SelectedRows.Count == 1)
             {
                 // With one row selected, Edit and Delete follow its read-only flag. A missing flag
-                // column counts as read-only. With no row selected, both buttons keep their
-                // previous state.
+                // column counts as read-only. With no row selected, both buttons are off.
                 bool readonlyRow = true;
                 if (kryptonDataGridView1.Columns.Contains("OBN_ReadOnly"))
                 {
@@ -357,6 +356,11 @@ namespace MMR_configuration.Limits
                     canDeleteRow = true;
                 }
                 buttonDelete.Enabled = dataBaseIsOpen && !canDeleteRow;
+            }
+            else
+            {
+                buttonEdit.Enabled = false;
+                buttonDelete.Enabled = false;
             }
         }
 

@@ -340,6 +340,12 @@ namespace MMR_configuration.Limits
 
                     buttonDelete.Enabled = dataBaseIsOpen && !state;
                 }
+                else
+                {
+                    // No row is selected, for example after a delete or a filter.
+                    buttonEdit.Enabled = false;
+                    buttonDelete.Enabled = false;
+                }
             }
         }
 

@@ -312,6 +312,12 @@ namespace MMR_configuration.Limits
                 }
                 this.buttonDelete.Enabled = dataBaseIsOpen && !readOnly;
             }
+            else
+            {
+                // No row is selected, for example after a delete or a filter: nothing to edit or delete.
+                this.buttonEdit.Enabled = false;
+                this.buttonDelete.Enabled = false;
+            }
         }
 
         private void textBoxFiltr_TextChanged(object sender, EventArgs e)
