@@ -27,7 +27,14 @@ namespace MMR_configuration
 
         private static string PtrToStringUtf8(IntPtr ptr) // ptr is nul-terminated
         {
-            return Marshal.PtrToStringAnsi(ptr);
+            if (ptr == IntPtr.Zero)
+                return null;
+            int length = 0;
+            while (Marshal.ReadByte(ptr, length) != 0)
+                length++;
+            byte[] bytes = new byte[length];
+            Marshal.Copy(ptr, bytes, 0, length);
+            return System.Text.Encoding.UTF8.GetString(bytes);
         }
 
         /// <summary>
@@ -38,6 +45,7 @@ namespace MMR_configuration
             IntPtr point;
             point = Marshal.StringToBSTR(path);
             LoadDataList(point);
+            Marshal.FreeBSTR(point);
         }
 
 

@@ -259,6 +259,7 @@ namespace MMR_configuration.Limits
                     // previous selection.
                     cmd.CommandText = "SELECT last_insert_rowid();";
                     object res = cmd.ExecuteScalar();
+                    cmd.Dispose();
                     if (res is long)
                     {
                         return (long)res;
@@ -292,6 +293,7 @@ namespace MMR_configuration.Limits
                     // matched.
                     cmd.Parameters.Add("@MATk_1_ID", System.Data.DbType.Int64).Value = id;
                     cmd.ExecuteNonQuery();
+                    cmd.Dispose();
                     return true;
                 }
                 catch (Exception ex)
@@ -314,6 +316,7 @@ namespace MMR_configuration.Limits
                            + "MATk_1_ID";
                     cmd.Parameters.Add("@MATk_1_ID", System.Data.DbType.Int64).Value = id;
                     cmd.ExecuteNonQuery();
+                    cmd.Dispose();
                     return true;
                 }
                 catch (Exception ex)

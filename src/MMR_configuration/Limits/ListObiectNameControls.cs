@@ -250,6 +250,7 @@ namespace MMR_configuration.Limits
                     // it refers to this row.
                     cmd.CommandText = "SELECT last_insert_rowid();";
                     object LastID = (object)cmd.ExecuteScalar();
+                    cmd.Dispose();
 
                     if (LastID is Int64)
                     {
@@ -281,6 +282,7 @@ namespace MMR_configuration.Limits
                     cmd.Parameters.Add("@OBNk_1_ID", DbType.Int64).Value = id;
 
                     cmd.ExecuteNonQuery();
+                    cmd.Dispose();
                     return true;
                 }
                 catch (Exception ex)
@@ -303,6 +305,7 @@ namespace MMR_configuration.Limits
                     cmd.Parameters.Add("@OBNk_1_ID", DbType.Int64).Value = id;
 
                     cmd.ExecuteNonQuery();
+                    cmd.Dispose();
 
                     return true;
                 }
