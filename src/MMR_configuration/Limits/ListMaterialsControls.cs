@@ -236,15 +236,7 @@ namespace MMR_configuration.Limits
                 try
                 {
                     var cmd = new SQLiteCommand(_Connection);
-                    cmd.CommandText = "INSERT INTO MATERIALS"
-                           + " (`MAT_ReadOnly`,"
-                           + "`MAT_Lang`,"
-                           + "`MAT_Name`,"
-                           + "`MAT_Alpha`) "
-                           + "VALUES (@MAT_ReadOnly, @"
-                           + "MAT_Lang, @"
-                           + "MAT_Name,@"
-                           + "MAT_Alpha)";
+                    cmd.CommandText = "INSERT INTO MATERIALS (`MAT_ReadOnly`,`MAT_Lang`,`MAT_Name`,`MAT_Alpha`) VALUES (@MAT_ReadOnly, @MAT_Lang, @MAT_Name,@MAT_Alpha)";
                     // New entries are never read-only, so they can always be edited and deleted.
                     // The language comes from the filter, so the entry appears in the current
                     // list.
@@ -280,13 +272,7 @@ namespace MMR_configuration.Limits
                 try
                 {
                     var cmd = new SQLiteCommand(_Connection);
-                    cmd.CommandText = "UPDATE MATERIALS"
-                           + " SET `MAT_Name`=@"
-                           + "MAT_Name, `" 
-                           + "MAT_Alpha`=@"
-                           + "MAT_Alpha "
-                           + "WHERE `MATk_1_ID`=@"
-                           + "MATk_1_ID";
+                    cmd.CommandText = "UPDATE MATERIALS SET `MAT_Name`=@MAT_Name, `MAT_Alpha`=@MAT_Alpha WHERE `MATk_1_ID`=@MATk_1_ID";
                     cmd.Parameters.Add("@MAT_Name", System.Data.DbType.String).Value = name;
                     cmd.Parameters.Add("@MAT_Alpha", System.Data.DbType.Double).Value = (double)(decimal)alpha;
                     // The key arrives as text. True means the statement ran, even if no row
@@ -311,9 +297,7 @@ namespace MMR_configuration.Limits
                 try
                 {
                     var cmd = new SQLiteCommand(_Connection);
-                    cmd.CommandText = "DELETE FROM MATERIALS"
-                           + " WHERE `MATk_1_ID`=@"
-                           + "MATk_1_ID";
+                    cmd.CommandText = "DELETE FROM MATERIALS WHERE `MATk_1_ID`=@MATk_1_ID";
                     cmd.Parameters.Add("@MATk_1_ID", System.Data.DbType.Int64).Value = id;
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
