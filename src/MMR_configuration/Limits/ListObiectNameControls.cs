@@ -249,7 +249,7 @@ namespace MMR_configuration.Limits
                     // last_insert_rowid is read on the same connection right after the insert, so
                     // it refers to this row.
                     cmd.CommandText = "SELECT last_insert_rowid();";
-                    object LastID = (object)cmd.ExecuteScalar();
+                    object LastID = cmd.ExecuteScalar();
                     cmd.Dispose();
 
                     if (LastID is Int64)
@@ -342,23 +342,23 @@ namespace MMR_configuration.Limits
 
                 // This flag ends true when any selected row is read-only or the column is absent,
                 // and Delete is then disabled. Edit never handles more than one row.
-                bool canDeleteRow = false;
+                bool anyReadonlyRow = false;
                 if (kryptonDataGridView1.Columns.Contains("OBN_ReadOnly"))
                 {
                     for (int i = 0; i < kryptonDataGridView1.SelectedRows.Count; i++)
                     {
                         if (Convert.ToBoolean(kryptonDataGridView1.SelectedRows[i].Cells["OBN_ReadOnly"].Value.ToString()))
                         {
-                            canDeleteRow = true;
+                            anyReadonlyRow = true;
                             break;
                         }
                     }
                 }
                 else
                 {
-                    canDeleteRow = true;
+                    anyReadonlyRow = true;
                 }
-                buttonDelete.Enabled = dataBaseIsOpen && !canDeleteRow;
+                buttonDelete.Enabled = dataBaseIsOpen && !anyReadonlyRow;
             }
             else
             {
