@@ -364,7 +364,7 @@ namespace MMR_configuration.Limits
                 frm.unit = (frmEditTempLimit.tempUnit)this.comboBoxUnitFilter.SelectedIndex;
                 if (frm.ShowDialog(this.FindForm()) == DialogResult.OK)
                 {
-                    long newId = AddTyp(frm.Material, frm.hiLimits, frm.loLimits);
+                    long newId = AddTyp(frm.Nazwa, frm.hiLimits, frm.loLimits);
                     LoadData(newId);
                 }
             }
@@ -378,14 +378,14 @@ namespace MMR_configuration.Limits
                 // The unit is set first, since the dialog validates the limits by it.
                 frm.unit = (frmEditTempLimit.tempUnit)this.comboBoxUnitFilter.SelectedIndex;
                 DataGridViewRow row = this.kryptonDataGridView1.SelectedRows[0];
-                frm.Material = row.Cells["LIT_Name"].Value.ToString();
+                frm.Nazwa = row.Cells["LIT_Name"].Value.ToString();
                 frm.hiLimits = fromDbValue(row.Cells["LIT_Hi"].Value);
                 frm.loLimits = fromDbValue(row.Cells["LIT_Lo"].Value);
                 string id = row.Cells["LITk_1_ID"].Value.ToString();
                 if (frm.ShowDialog(this.FindForm()) == DialogResult.OK)
                 {
                     this.Enabled = false;
-                    if (UpdateTyp(id, frm.Material, frm.hiLimits, frm.loLimits))
+                    if (UpdateTyp(id, frm.Nazwa, frm.hiLimits, frm.loLimits))
                     {
                         LoadData(-1);
                     }

@@ -10,7 +10,7 @@ namespace MMR_configuration.Limits
 {
     public partial class frmEditRLimit : KryptonForm
     {
-        private MMR_Configuration_Control mainForm;
+        private MMR_Configuration_Control mainControl;
 
 
         private enum UnitPrefixs
@@ -53,7 +53,7 @@ namespace MMR_configuration.Limits
 
         public frmEditRLimit(MMR_Configuration_Control parent):this()
         {
-            mainForm = parent;
+            mainControl = parent;
 
             // This replaces the font size set by the parameterless constructor, which runs first.
             textBoxName.StateCommon.Content.Font = new Font(textBoxName.Font.FontFamily, textBoxName.Font.Size + 10);
@@ -91,7 +91,7 @@ namespace MMR_configuration.Limits
             // The default string holds seven prefixes with an empty fourth entry for plain ohms. A
             // translation with any other count leaves unitList empty, and the combo boxes then
             // have no items.
-            string[] unitsTXT = mainForm.lang.ReadString("frmEditRLimit", "units", "G;M;K;;m;μ;n").Split(';');
+            string[] unitsTXT = mainControl.lang.ReadString("frmEditRLimit", "units", "G;M;K;;m;μ;n").Split(';');
 
             // The order of the seven entries must match the enum order written below, from giga
             // down to nano.
@@ -172,31 +172,31 @@ namespace MMR_configuration.Limits
             ValidateAll();
         }
         
-        private bool ValidateAlpha(KryptonTextBox textBox)
+        private bool ValidateLimit(KryptonTextBox textBox)
         {
             // An empty field is valid so the dialog can open blank; only the name check then keeps
             // OK disabled.
             if (textBox.Text.Length == 0)
                 return true;
-            decimal cK;
-            if (decimal.TryParse(textBox.Text, out cK))
+            decimal number;
+            if (decimal.TryParse(textBox.Text, out number))
             {
                 // Numbers starting with "1" keep up to five characters and all others up to four,
                 // so "12345" stays but "23456" is cut to "2345".
                 int maxLength = 5;
-                if (!cK.ToString().StartsWith("1"))
+                if (!number.ToString().StartsWith("1"))
                     maxLength = 4;
                     // The check uses the currency decimal separator of the current culture rather
                     // than the number separator; both come from CurrentCulture.
-                    if (cK.ToString().IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) < 0)
+                    if (number.ToString().IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) < 0)
                     {
-                        if (cK.ToString().Length > maxLength)
+                        if (number.ToString().Length > maxLength)
                         {
                             int startPos = textBox.SelectionStart;
                             // Assigning Text raises TextChanged again, which calls ValidateAll
                             // recursively; the second pass finds the text already short enough and
                             // stops. The caret position is restored because setting Text moves it.
-                            textBox.Text = cK.ToString().Substring(0, maxLength);
+                            textBox.Text = number.ToString().Substring(0, maxLength);
                             textBox.SelectionStart = startPos;
                         }
                         return true;
@@ -207,9 +207,9 @@ namespace MMR_configuration.Limits
                         // One extra character is allowed for the separator: "3.14159" keeps five
                         // characters, "3.141".
                         maxLength++;
-                        if (maxLength > cK.ToString().Length)
-                            maxLength = cK.ToString().Length;
-                        textBox.Text = cK.ToString().Substring(0, maxLength);
+                        if (maxLength > number.ToString().Length)
+                            maxLength = number.ToString().Length;
+                        textBox.Text = number.ToString().Substring(0, maxLength);
                         textBox.SelectionStart = startPos;
                         return true;
 
@@ -233,10 +233,10 @@ namespace MMR_configuration.Limits
         private void ValidateAll()
         {
             bool nameValid = textBoxName.Text.Trim().Length > 0;
-            // Both checks must pass: ValidateAlpha may shorten the text first, and the range check
+            // Both checks must pass: ValidateLimit may shorten the text first, and the range check
             // then reads the shortened value.
-            bool textHiBoxValid = ValidateAlpha(textBoxHiLimits) && maxValueValid(textBoxHiLimits.Text, (UnitTXT)comboBoxUnitHi.SelectedItem);
-            bool textLoBoxValid = ValidateAlpha(textBoxLoLimits) && maxValueValid(textBoxLoLimits.Text, (UnitTXT)comboBoxUnitLo.SelectedItem);
+            bool textHiBoxValid = ValidateLimit(textBoxHiLimits) && maxValueValid(textBoxHiLimits.Text, (UnitTXT)comboBoxUnitHi.SelectedItem);
+            bool textLoBoxValid = ValidateLimit(textBoxLoLimits) && maxValueValid(textBoxLoLimits.Text, (UnitTXT)comboBoxUnitLo.SelectedItem);
             bool relationValueValid = relationValid(getRealValue(textBoxHiLimits.Text, (UnitTXT)comboBoxUnitHi.SelectedItem), getRealValue(textBoxLoLimits.Text, (UnitTXT)comboBoxUnitLo.SelectedItem));
 
             // OK is enabled only when the name is non-blank, both limits are valid or empty, and

@@ -7,7 +7,7 @@ namespace MMR_configuration.Limits
 {
     public partial class frmEditTempLimit : KryptonForm
     {
-        private MMR_Configuration_Control mainForm;
+        private MMR_Configuration_Control mainControl;
         public enum tempUnit { celsjusz, kelwin };
         /// <summary>
         /// Defaults to celsjusz, the first enum value, until unit is set.
@@ -22,7 +22,7 @@ namespace MMR_configuration.Limits
         public frmEditTempLimit(MMR_Configuration_Control parent)
             : this()
         {
-            mainForm = parent;
+            mainControl = parent;
             textBoxName.StateCommon.Content.Font = new System.Drawing.Font(this.textBoxName.Font.FontFamily, this.textBoxName.Font.Size + 10);
             textBoxName.Text = "";
             // Loads the control texts for this form under the "frmEditTempLimit" key.
@@ -33,7 +33,7 @@ namespace MMR_configuration.Limits
             buttonOK.Enabled = false;
         }
 
-        public string Material
+        public string Nazwa
         {
             get
             {
@@ -97,7 +97,7 @@ namespace MMR_configuration.Limits
             }
         }
         /// <summary>
-        /// Write-only. It reads mainForm, so it works only on a form built with the parent
+        /// Write-only. It reads mainControl, so it works only on a form built with the parent
         /// constructor. Validation uses _unit, and setting it does not revalidate text already
         /// entered.
         /// </summary>
@@ -109,10 +109,10 @@ namespace MMR_configuration.Limits
                 switch (_unit)
                 {
                     case tempUnit.celsjusz:
-                        labelUnit1.Text = labelUnit2.Text = mainForm.lang.ReadString("ListTempLimitsControls", "labelCelsjusz", "labelCelsjusz");
+                        labelUnit1.Text = labelUnit2.Text = mainControl.lang.ReadString("ListTempLimitsControls", "labelCelsjusz", "labelCelsjusz");
                         break;
                     default:
-                        labelUnit1.Text = labelUnit2.Text = mainForm.lang.ReadString("ListTempLimitsControls", "labelKelwiny", "labelKelwiny");
+                        labelUnit1.Text = labelUnit2.Text = mainControl.lang.ReadString("ListTempLimitsControls", "labelKelwiny", "labelKelwiny");
                         break;
                 }
             }
@@ -125,7 +125,7 @@ namespace MMR_configuration.Limits
         /// Checks that the text parses and lies in the range for the current unit, and may rewrite
         /// the box's text. It returns true for empty text.
         /// </summary>
-        private bool ValidateAlpha(KryptonTextBox textBox)
+        private bool ValidateLimit(KryptonTextBox textBox)
         {
             float value = float.NaN;
             // An empty field counts as valid here. The getters then return null for it.
@@ -190,8 +190,8 @@ namespace MMR_configuration.Limits
         private void ValidateAll()
         {
             bool valid = textBoxName.Text.Trim().Length > 0;
-            bool limitHi = ValidateAlpha(textBoxHiLimits);
-            bool limitLo = ValidateAlpha(textBoxLoLimits);
+            bool limitHi = ValidateLimit(textBoxHiLimits);
+            bool limitLo = ValidateLimit(textBoxLoLimits);
             buttonOK.Enabled = valid && limitHi && limitLo;
             if (limitHi)
             {
