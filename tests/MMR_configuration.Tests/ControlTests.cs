@@ -63,7 +63,7 @@ public class ControlTests
             meter.Select("interfaceSetting");
 
             ComboBox language = meter.Find<ComboBox>("comboBoxLang");
-            CheckBox sound = meter.Find<CheckBox>("labelSound");
+            CheckBox sound = meter.Find<CheckBox>("checkBoxSound");
             ComboBox unit = meter.Find<ComboBox>("comboBoxTempUnit");
             MaskedTextBox pin = meter.Find<MaskedTextBox>("textBoxPIN");
             Assert.Equal("EN", language.SelectedItem);
@@ -94,7 +94,7 @@ public class ControlTests
             meter.Select("interfaceSetting");
 
             Assert.Equal("PL", meter.Find<ComboBox>("comboBoxLang").SelectedItem);
-            Assert.True(meter.Find<CheckBox>("labelSound").Checked);
+            Assert.True(meter.Find<CheckBox>("checkBoxSound").Checked);
             Assert.Equal("°C", meter.Find<ComboBox>("comboBoxTempUnit").SelectedItem);
             Assert.Equal("123", meter.Find<MaskedTextBox>("textBoxPIN").Text);
         }

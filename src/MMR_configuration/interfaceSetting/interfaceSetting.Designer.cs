@@ -18,7 +18,7 @@ namespace MMR_configuration.interfaceSetting
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.labelLang = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.comboBoxLang = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
-            this.labelSound = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
+            this.checkBoxSound = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
             this.labelTempUnit = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.comboBoxTempUnit = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
             this.labelPin = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
@@ -35,7 +35,7 @@ namespace MMR_configuration.interfaceSetting
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel1.Controls.Add(this.labelLang, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.comboBoxLang, 1, 0);
-            this.tableLayoutPanel1.Controls.Add(this.labelSound, 1, 1);
+            this.tableLayoutPanel1.Controls.Add(this.checkBoxSound, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.labelTempUnit, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.comboBoxTempUnit, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.labelPin, 0, 3);
@@ -70,15 +70,15 @@ namespace MMR_configuration.interfaceSetting
             this.comboBoxLang.Size = new System.Drawing.Size(102, 21);
             this.comboBoxLang.TabIndex = 1;
             // 
-            // labelSound
+            // checkBoxSound
             // 
-            this.labelSound.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalControl;
-            this.labelSound.Location = new System.Drawing.Point(99, 30);
-            this.labelSound.Name = "labelSound";
-            this.labelSound.Size = new System.Drawing.Size(85, 20);
-            this.labelSound.TabIndex = 3;
-            this.labelSound.Text = "labelSound";
-            this.labelSound.Values.Text = "labelSound";
+            this.checkBoxSound.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalControl;
+            this.checkBoxSound.Location = new System.Drawing.Point(99, 30);
+            this.checkBoxSound.Name = "checkBoxSound";
+            this.checkBoxSound.Size = new System.Drawing.Size(85, 20);
+            this.checkBoxSound.TabIndex = 3;
+            this.checkBoxSound.Text = "checkBoxSound";
+            this.checkBoxSound.Values.Text = "checkBoxSound";
             // 
             // labelTempUnit
             // 
@@ -135,7 +135,7 @@ namespace MMR_configuration.interfaceSetting
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel labelLang;
         private ComponentFactory.Krypton.Toolkit.KryptonComboBox comboBoxLang;
-        private ComponentFactory.Krypton.Toolkit.KryptonCheckBox labelSound;
+        private ComponentFactory.Krypton.Toolkit.KryptonCheckBox checkBoxSound;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel labelTempUnit;
         private ComponentFactory.Krypton.Toolkit.KryptonComboBox comboBoxTempUnit;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel labelPin;

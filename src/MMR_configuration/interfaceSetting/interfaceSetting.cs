@@ -62,7 +62,7 @@ namespace MMR_configuration.interfaceSetting
             comboBoxLang.SelectedIndex = comboBoxLang.Items.IndexOf(getValue(SettingKey.MAIN_Lang, "PL"));
             // The file stores a "sound off" flag while the box shows "sound on", so the value is
             // inverted. A missing key leaves sound on.
-            labelSound.Checked = !getValue(SettingKey.MAIN_OffSound, false);
+            checkBoxSound.Checked = !getValue(SettingKey.MAIN_OffSound, false);
             // Only "0" means °C. Any other stored value shows K.
             if (getValue(SettingKey.MAIN_TemperatureUnit, "0") == "0")
                 comboBoxTempUnit.SelectedIndex = comboBoxTempUnit.Items.IndexOf("°C");
@@ -75,7 +75,7 @@ namespace MMR_configuration.interfaceSetting
         {
             setSetting(SettingKey.MAIN_Lang, comboBoxLang.SelectedItem.ToString());
             // Inverse of the load: a ticked box writes "0" (sound not off).
-            if (labelSound.Checked == true)
+            if (checkBoxSound.Checked == true)
                 setSetting(SettingKey.MAIN_OffSound, "0"); //innego typu zmienna wymagana na serwerze, stąd inna ekspresja
             else
                 setSetting(SettingKey.MAIN_OffSound, "1");
