@@ -133,37 +133,37 @@ namespace MMR_configuration
         private void Open(treeKey key)
         {
             deleteControl();
-            Control cC = null;
+            Control editor = null;
 
             if (key == treeKey.dataList_ObiektTyp)
             {
-                cC = new ListObiectTypControls(this, dataListFilePath);
+                editor = new ListObiectTypControls(this, dataListFilePath);
             }
             if (key == treeKey.dataList_ObiektName)
             {
-                cC = new ListObiectNameControls(this, dataListFilePath);
+                editor = new ListObiectNameControls(this, dataListFilePath);
             }
             if (key == treeKey.dataList_Materials)
             {
-                 cC = new ListMaterialsControls(this, dataListFilePath);
+                 editor = new ListMaterialsControls(this, dataListFilePath);
             }
             if (key == treeKey.dataList_LimitsT)
             {
-                 cC = new ListTempLimitsControls(this, dataListFilePath);
+                 editor = new ListTempLimitsControls(this, dataListFilePath);
             }
             if (key == treeKey.dataList_LimitsR)
             {
-                cC = new ListRLimitsControls(this,  dataListFilePath);
+                editor = new ListRLimitsControls(this,  dataListFilePath);
             }
             if (key == treeKey.interfaceSetting)
             {
-                cC = new interfaceSetting.interfaceSetting(this, interfaceConfigPath);
+                editor = new interfaceSetting.interfaceSetting(this, interfaceConfigPath);
             }
 
-            if (cC != null)
+            if (editor != null)
             {
-                cC.Dock = DockStyle.Fill;
-                kryptonSplitContainer1.Panel2.Controls.Add(cC);
+                editor.Dock = DockStyle.Fill;
+                kryptonSplitContainer1.Panel2.Controls.Add(editor);
             }
             
         }

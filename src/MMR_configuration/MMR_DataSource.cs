@@ -42,8 +42,7 @@ namespace MMR_configuration
         /// </summary>
         public static void LoadDataListStr(string path)
         {
-            IntPtr point;
-            point = Marshal.StringToBSTR(path);
+            IntPtr point = Marshal.StringToBSTR(path);
             LoadDataList(point);
             Marshal.FreeBSTR(point);
         }
