@@ -12,6 +12,7 @@ public class MaterialsTests
     {
         using (Meter meter = new Meter())
         {
+            meter.AssertEmptyPageHasNothingToEdit("dataList_Materials");
             Meter.Sql(meter.DataList, insert, true, "EN", "Copper", 0.00393);
             Meter.Sql(meter.DataList, insert, false, "EN", "Aluminium", 0.00403);
             Meter.Sql(meter.DataList, insert, false, "PL", "Miedź", 0.00393);

@@ -97,6 +97,19 @@ internal sealed class Meter : IDisposable
         Pump();
     }
 
+    /// <summary>
+    /// Opens the node's page while its table has no rows, where Edit and Delete must be off, and
+    /// closes it again.
+    /// </summary>
+    public void AssertEmptyPageHasNothingToEdit(string nodeKey)
+    {
+        Open("EN", DataList);
+        Select(nodeKey);
+        Assert.False(Find<Button>("buttonEdit").Enabled);
+        Assert.False(Find<Button>("buttonDelete").Enabled);
+        Close();
+    }
+
     public void Pump()
     {
         for (int i = 0; i < 5; i++)

@@ -11,6 +11,7 @@ public class ObjectListTests
     {
         using (Meter meter = new Meter())
         {
+            meter.AssertEmptyPageHasNothingToEdit(node);
             string insert = "INSERT INTO " + table + " (" + prefix + "_ReadOnly, " + prefix + "_Lang, " + prefix + "_Value) VALUES (@p0, @p1, @p2)";
             Meter.Sql(meter.DataList, insert, true, "EN", "Transformer");
             Meter.Sql(meter.DataList, insert, false, "EN", "Motor");

@@ -9,6 +9,7 @@ public class RLimitsTests
     {
         using (Meter meter = new Meter())
         {
+            meter.AssertEmptyPageHasNothingToEdit("dataList_LimitsR");
             string insert = "INSERT INTO LIMITS_R (LIR_ReadOnly, LIR_Lang, LIR_Name, LIR_Hi, LIR_Lo) VALUES (@p0, @p1, @p2, @p3, @p4)";
             Meter.Sql(meter.DataList, insert, true, "EN", "Insulation", "", "1.5 MΩ");
             Meter.Sql(meter.DataList, insert, false, "EN", "Winding", "500 mΩ", "100 mΩ");

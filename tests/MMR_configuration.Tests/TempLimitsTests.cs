@@ -12,6 +12,7 @@ public class TempLimitsTests
     {
         using (Meter meter = new Meter())
         {
+            meter.AssertEmptyPageHasNothingToEdit("dataList_LimitsT");
             string insert = "INSERT INTO LIMITS_T (LIT_ReadOnly, LIT_Lang, LIT_Name, LIT_Hi, LIT_Lo, LIT_Unit) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)";
             Meter.Sql(meter.DataList, insert, true, "EN", "Oil", 90, -20, 0);
             Meter.Sql(meter.DataList, insert, false, "EN", "Winding", 120, DBNull.Value, 0);

@@ -96,6 +96,7 @@ namespace MMR_configuration.Limits
             // buttonEdit
             // 
             this.buttonEdit.AutoSize = true;
+            this.buttonEdit.Enabled = false;
             this.buttonEdit.Location = new System.Drawing.Point(112, 3);
             this.buttonEdit.Name = "buttonEdit";
             this.buttonEdit.Size = new System.Drawing.Size(101, 38);
@@ -107,6 +108,7 @@ namespace MMR_configuration.Limits
             // buttonDelete
             // 
             this.buttonDelete.AutoSize = true;
+            this.buttonDelete.Enabled = false;
             this.buttonDelete.Location = new System.Drawing.Point(219, 3);
             this.buttonDelete.Name = "buttonDelete";
             this.buttonDelete.Size = new System.Drawing.Size(116, 38);
